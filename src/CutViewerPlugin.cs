@@ -39,7 +39,7 @@ namespace CutViewer
                     // failure caught below.
                     workingDir = Environment.ExpandEnvironmentVariables("%ProgramFiles(x86)%\\CutViewer Mill\\");
                 }
-                Process cutviewerMill = Process.Start(new ProcessStartInfo(workingDir + "CutViewer_Mill.exe", arguments) { WorkingDirectory = workingDir });
+                Process.Start(new ProcessStartInfo(workingDir + "CutViewer_Mill.exe", arguments) { WorkingDirectory = workingDir })?.Dispose();
             }
             catch (Exception ex)
             {
